@@ -213,6 +213,7 @@ namespace Olly_Script_Editro
 			frm_find.FindText += new O_find.SearchText(Locate_text);
 			frm_replace.ReplaceText+=new O_Replace.DoReplace(ReplaceText);
 			frm_goto.GoingTo += new O_Goto.GoTo(Go_to_line);
+			document.PrintPage += new PrintPageEventHandler(document_PrintPage);
 
 			InitializeComponent();
 		}
@@ -472,6 +473,7 @@ namespace Olly_Script_Editro
 			this.menu_delete.Index = 5;
 			this.menu_delete.OwnerDraw = true;
 			this.menu_delete.Text = "Delete";
+			this.menu_delete.Click += new System.EventHandler(this.cmenu_delete_Click);
 			// 
 			// menuItem9
 			// 
@@ -681,6 +683,7 @@ namespace Olly_Script_Editro
 			this.richTextBox1.Size = new System.Drawing.Size(488, 381);
 			this.richTextBox1.TabIndex = 0;
 			this.richTextBox1.Text = "";
+			this.richTextBox1.WordWrap = false;
 			this.richTextBox1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.richTextBox1_KeyDown);
 			this.richTextBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.richTextBox1_MouseDown);
 			this.richTextBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.richTextBox1_KeyPress);
@@ -1283,23 +1286,23 @@ namespace Olly_Script_Editro
 
 		public void signature(string  author,string packer,string level,string program)
 		{
-			// The Packer line prints program and the Script for line prints packer, taking the
-			// parameters in the order they are received.
-			richTextBox1.AppendText("/*\n\t============================\n\t                .:[OllyScript Editor v2.0]:.\n\t      Author: "+author+"\n\t      Packer: "+program+"\n\t      Script for: "+packer+"\n\t      Level: "+level+"\n\t      Date: "+timer()+"\n\t ============================\n\t\t"+"\t\t\t\t*/\n");
+			richTextBox1.AppendText("/*\n\t============================\n\t                .:[OllyScript Editor v2.0]:.\n\t      Author: "+author+"\n\t      Packer: "+packer+"\n\t      Script for: "+program+"\n\t      Level: "+level+"\n\t      Date: "+timer()+"\n\t ============================\n\t\t"+"\t\t\t\t*/\n");
 		}		
 		public void Locate_text(string text_to_find,bool direction,bool match_case)
 		{
 			// direction is true if search is down and false if search is up
 			// match_case is true if case sensitive and f;alse otherwise
 			int start_pos = richTextBox1.Text.Length,end_pos;
-			// Searching down begins one past the selection start, so the match that Find just
-			// selected is skipped rather than found again.
+			// Searching down begins at the end of the selection, so the match that Find just
+			// selected is skipped rather than found again, and a match at the caret is found.
 			if(direction)
-				start=richTextBox1.SelectionStart + 1;
-		
-			// The end position passed is the text length, so every search runs to the end of the
-			// script.
-			end_pos = My_FindText(text_to_find,start  ,start_pos,match_case);// find first
+				start=richTextBox1.SelectionStart + richTextBox1.SelectionLength;
+			else
+			{// searching up looks backwards through the text before the selection
+				start_pos=richTextBox1.SelectionStart;
+				start=0;
+			}
+			end_pos = My_FindText(text_to_find,start  ,start_pos,match_case,!direction);// find first
 			// Find returns -1 on a miss, so start becomes 0 and the next search without direction
 			// begins at the top of the text. After a hit at 10 the next one begins at 11.
 			start = found+1;
@@ -1321,20 +1324,21 @@ namespace Olly_Script_Editro
 		/// the search and shows the message. RichTextBox.Find selects the match, which is what puts
 		/// it on screen.
 		/// </summary>
-		public int My_FindText(string text, int start, int end, bool match_case)
+		public int My_FindText(string text, int start, int end, bool match_case, bool reverse)
 		{// deals with  searching
 			int return_pos = -1;
+			RichTextBoxFinds way = reverse ? RichTextBoxFinds.Reverse : RichTextBoxFinds.None;
 			if (text.Length > 0 && start >= 0)
 			{
 				// An end of -1 lets Find run to the end of the text.
 				if (end > start || end == -1)
 				{
 				if(match_case){
-                    found=richTextBox1.Find(text,start,end,RichTextBoxFinds.MatchCase);
+                    found=richTextBox1.Find(text,start,end,RichTextBoxFinds.MatchCase | way);
 					if (found >=0) return_pos=found;
 				}
 					else{
-						found=richTextBox1.Find(text,start,end,RichTextBoxFinds.None);
+						found=richTextBox1.Find(text,start,end,way);
 						if(found >=0) return_pos= found;
 					}
 				}
@@ -1449,7 +1453,7 @@ namespace Olly_Script_Editro
 		{
 			if(e.Button == tb_new)
 			{
-				filename = DialogS.NewFile(this.richTextBox2,filename,flag);
+				filename = DialogS.NewFile(this.richTextBox1,filename,flag);
 				// Clear raises TextChanged, which sets flag. That is why flag is reset only after
 				// it: the emptied text must count as unchanged.
 				richTextBox1.Clear();
@@ -1507,8 +1511,9 @@ namespace Olly_Script_Editro
 
 		private void menu_New_Click(object sender, System.EventArgs e)
 		{
-			filename = DialogS.NewFile(this.richTextBox2,filename,flag);
+			filename = DialogS.NewFile(this.richTextBox1,filename,flag);
 			richTextBox1.Clear();
+			flag=false;
 		}
 
 		private void menu_open_Click(object sender, System.EventArgs e)
@@ -1542,11 +1547,9 @@ namespace Olly_Script_Editro
 
 		private void menu_timedate_Click(object sender, System.EventArgs e)
 		{
-			// Wraps the whole script, followed by the current time and date, in one block comment
-			// that replaces the text.
-			richTextBox1.Text="/* "+richTextBox1.Text+DateTime.Now.ToLongTimeString()+" "+DateTime.Now.ToLongDateString()+" */";
-			// These two lines put the caret after the closing marker once the text has been
-			// rebuilt.
+			// Adds the current time and date as a block comment at the end of the script.
+			richTextBox1.AppendText("/* "+DateTime.Now.ToLongTimeString()+" "+DateTime.Now.ToLongDateString()+" */");
+			// These two lines put the caret after the closing marker.
 			richTextBox1.SelectionLength=richTextBox1.Text.Length;
 			richTextBox1.SelectionStart=richTextBox1.Text.Length;
 		}
@@ -1629,6 +1632,24 @@ namespace Olly_Script_Editro
 			pageSetupDialog1.Document=document;
 			pageSetupDialog1.ShowDialog();
 			
+		}
+
+		/// <summary>
+		/// printed is where the next page begins in the script; it goes back to 0 after the last
+		/// page, so that the next print starts again at the top.
+		/// </summary>
+		private int printed=0;
+		private void document_PrintPage(object sender, PrintPageEventArgs e)
+		{
+			int chars,lines;
+			string rest = richTextBox1.Text.Substring(printed);
+			StringFormat format = new StringFormat(StringFormatFlags.LineLimit);
+			e.Graphics.MeasureString(rest,richTextBox1.Font,e.MarginBounds.Size,format,out chars,out lines);
+			e.Graphics.DrawString(rest.Substring(0,chars),richTextBox1.Font,Brushes.Black,e.MarginBounds,format);
+			printed += chars;
+			e.HasMorePages = chars > 0 && printed < richTextBox1.Text.Length;
+			if(!e.HasMorePages)
+				printed=0;
 		}
 
 		private void menu_save_Click(object sender, System.EventArgs e)
