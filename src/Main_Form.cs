@@ -1644,8 +1644,13 @@ namespace Olly_Script_Editro
 			int chars,lines;
 			string rest = richTextBox1.Text.Substring(printed);
 			StringFormat format = new StringFormat(StringFormatFlags.LineLimit);
-			e.Graphics.MeasureString(rest,richTextBox1.Font,e.MarginBounds.Size,format,out chars,out lines);
-			e.Graphics.DrawString(rest.Substring(0,chars),richTextBox1.Font,Brushes.Black,e.MarginBounds,format);
+			// Measured and drawn in points, in which Mono's measuring agrees with its drawing; the
+			// margins come in hundredths of an inch.
+			e.Graphics.PageUnit = GraphicsUnit.Point;
+			Rectangle m = e.MarginBounds;
+			RectangleF margins = new RectangleF(m.X*0.72f,m.Y*0.72f,m.Width*0.72f,m.Height*0.72f);
+			e.Graphics.MeasureString(rest,richTextBox1.Font,margins.Size,format,out chars,out lines);
+			e.Graphics.DrawString(rest.Substring(0,chars),richTextBox1.Font,Brushes.Black,margins,format);
 			printed += chars;
 			e.HasMorePages = chars > 0 && printed < richTextBox1.Text.Length;
 			if(!e.HasMorePages)

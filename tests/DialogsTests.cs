@@ -91,7 +91,7 @@ namespace ScriptEditor.Tests
 				Type(conf, "txt_level", "easy");
 				Press(conf, "btn_ok");
 				Assert.StartsWith("run\n/*", box.Text);
-				foreach (string entry in new[] { "Author: jane", "UPX", "notepad.exe", "Level: easy" })
+				foreach (string entry in new[] { "Author: jane", "Packer: UPX", "Script for: notepad.exe", "Level: easy" })
 					Assert.Contains(entry, box.Text);
 				Assert.False(conf.Visible);
 			}

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
@@ -134,14 +135,24 @@ namespace ScriptEditor.Tests
 				for (int i = 0; i < 120; i++)
 					script += "mov eax, " + i + "\n";
 				e.Get<TxtBox>("richTextBox1").Text = script;
-				Assert.True(Pages(document) > 1);
-				Assert.True(Pages(document) > 1);
+				int pages = Pages(document);
+				Assert.InRange(pages, 2, 4);
+				Bitmap page = (Bitmap)preview.GetPreviewPageInfo()[0].Image;
+				int dark = 0;
+				for (int x = 0; x < page.Width; x += 2)
+					for (int y = 0; y < page.Height; y += 2)
+						if (page.GetPixel(x, y).GetBrightness() < 0.5f)
+							dark++;
+				Assert.True(dark > 100, "printed pixels " + dark);
+				Assert.Equal(pages, Pages(document));
 			}
 		}
 
+		private static PreviewPrintController preview;
+
 		private static int Pages(PrintDocument document)
 		{
-			PreviewPrintController preview = new PreviewPrintController();
+			preview = new PreviewPrintController();
 			document.PrintController = preview;
 			document.Print();
 			return preview.GetPreviewPageInfo().Length;
