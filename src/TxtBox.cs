@@ -208,9 +208,11 @@ namespace cyviza
 		}
 
 		/// <summary>
-		/// Mono's SelectionColor leaves empty pieces of formatting behind; a line ending in one
-		/// sends a click past its end to the next line. Mono tidies a line when characters are
-		/// deleted from it; this does the same to every line. Elsewhere it does nothing.
+		/// Mends Mono's pieces of formatting (the tags of each line). Deleting text across
+		/// coloured pieces leaves pieces that start past the line's end, which throw when the box
+		/// is drawn: those are dropped. SelectionColor leaves empty pieces behind; a line ending
+		/// in one sends a click past its end to the next line: Streamline, which Mono runs when
+		/// characters are deleted from a line, drops them. Elsewhere this does nothing.
 		/// </summary>
 		private void Tidy()
 		{
@@ -220,11 +222,25 @@ namespace cyviza
 			MethodInfo getLine = document == null ? null : document.GetType().GetMethod("GetLine", any);
 			PropertyInfo count = document == null ? null : document.GetType().GetProperty("Lines", any);
 			MethodInfo streamline = getLine == null ? null : getLine.ReturnType.GetMethod("Streamline", any);
-			if (streamline == null || count == null)
+			FieldInfo text = getLine == null ? null : getLine.ReturnType.GetField("text", any);
+			FieldInfo tags = getLine == null ? null : getLine.ReturnType.GetField("tags", any);
+			FieldInfo next = tags == null ? null : tags.FieldType.GetField("next", any);
+			FieldInfo start = tags == null ? null : tags.FieldType.GetField("start", any);
+			if (streamline == null || count == null || text == null || next == null || start == null)
 				return;
 			int lines = (int)count.GetValue(document, null);
 			for (int i = 1; i <= lines; i++)
-				streamline.Invoke(getLine.Invoke(document, new object[] { i }), new object[] { lines });
+			{
+				object line = getLine.Invoke(document, new object[] { i });
+				int end = text.GetValue(line).ToString().Length + 1;
+				for (object tag = tags.GetValue(line); tag != null; tag = next.GetValue(tag))
+				{
+					object after = next.GetValue(tag);
+					if (after != null && (int)start.GetValue(after) > end)
+						next.SetValue(tag, null);
+				}
+				streamline.Invoke(line, new object[] { lines });
+			}
 		}
 
 		/// <summary>
@@ -245,6 +261,7 @@ namespace cyviza
 				bool fonts = false;
 				foreach (HighlightDescriptor d in this.highlightDescriptors)
 					fonts |= d.Font != null;
+				this.Tidy();
 				this.Select(0, text.Length);
 				this.SelectionColor = this.ForeColor;
 				if (fonts)
