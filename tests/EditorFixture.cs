@@ -48,6 +48,17 @@ namespace ScriptEditor.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>Counts the dark pixels of bitmap, every step-th one each way.</summary>
+		public static int DarkPixels(System.Drawing.Bitmap bitmap, int step)
+		{
+			int dark = 0;
+			for (int x = 0; x < bitmap.Width; x += step)
+				for (int y = 0; y < bitmap.Height; y += step)
+					if (bitmap.GetPixel(x, y).GetBrightness() < 0.5f)
+						dark++;
+			return dark;
+		}
+
 		public void Dispose()
 		{
 			this.Set("flag", false);

@@ -138,11 +138,7 @@ namespace ScriptEditor.Tests
 				int pages = Pages(document);
 				Assert.InRange(pages, 2, 4);
 				Bitmap page = (Bitmap)preview.GetPreviewPageInfo()[0].Image;
-				int dark = 0;
-				for (int x = 0; x < page.Width; x += 2)
-					for (int y = 0; y < page.Height; y += 2)
-						if (page.GetPixel(x, y).GetBrightness() < 0.5f)
-							dark++;
+				int dark = Editor.DarkPixels(page, 2);
 				Assert.True(dark > 100, "printed pixels " + dark);
 				Assert.Equal(pages, Pages(document));
 			}

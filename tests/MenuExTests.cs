@@ -37,11 +37,7 @@ namespace ScriptEditor.Tests
 				g.Clear(Color.White);
 				var bounds = new Rectangle(0, 0, size.ItemWidth, size.ItemHeight);
 				Raise(item, "OnDrawItem", new DrawItemEventArgs(g, SystemInformation.MenuFont, bounds, item.Index, DrawItemState.None));
-				int dark = 0;
-				for (int x = 0; x < bitmap.Width; x++)
-					for (int y = 0; y < bitmap.Height; y++)
-						if (bitmap.GetPixel(x, y).GetBrightness() < 0.5f)
-							dark++;
+				int dark = Editor.DarkPixels(bitmap, 1);
 				Assert.True(dark > 10, "text pixels " + dark);
 			}
 		}
