@@ -66,7 +66,7 @@ namespace IO
 
 		private DialogResult ask(MessageBoxButtons buttons)
 		{
-			return MessageBox.Show("The script has changed.\nDo you want to save the changes?", "Olly Script Editor", buttons, MessageBoxIcon.Question);
+			return MessageBox.Show("The script has changed.\nDo you want to save the changes?", "Script Editor", buttons, MessageBoxIcon.Question);
 		}
 	}
 }

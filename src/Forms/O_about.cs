@@ -38,7 +38,7 @@ namespace Olly_Script_Editro.Forms
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(208, 64);
 			this.label1.TabIndex = 0;
-			this.label1.Text = "Olly Script Editor V2.0\nWritten by jdoe\nmail any bug to\njdoe@mail.example";
+			this.label1.Text = "Script Editor V2.0\nWritten by jdoe\nmail any bug to\njdoe@mail.example";
 			// 
 			// btn_ok
 			// 
