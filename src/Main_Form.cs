@@ -1461,17 +1461,23 @@ namespace Olly_Script_Editro
 			}
 			if(e.Button == tb_open)
 			{
-				// flag is cleared after the call, so whatever text it leaves in the box counts as
-				// unchanged until the next edit.
-				filename = DialogS.Open(this.richTextBox1,filename,flag); 
+				// A cancelled dialog leaves the text and returns the name the script had, or the one
+				// it was just saved under. flag is cleared only when a file was read or the script
+				// saved under a new name, so that the opened text counts as unchanged until the
+				// next edit.
+				string before = richTextBox1.Text;
+				string opened = DialogS.Open(this.richTextBox1,filename,flag); 
+				if(opened != filename || richTextBox1.Text != before)
+					flag=false;
+				filename = opened;
 				this.Text = this.filename;
-				flag=false;
 			}
 			if(e.Button == tb_save)
 			{
 				filename = DialogS.Save(this.richTextBox1,filename,flag);
 				this.Text = this.filename;
-				flag=false;
+				if(filename != "")	// "" when the save dialog was cancelled
+					flag=false;
 			}
 			if(e.Button==tb_copy)
 				richTextBox1.Copy();
@@ -1518,9 +1524,12 @@ namespace Olly_Script_Editro
 
 		private void menu_open_Click(object sender, System.EventArgs e)
 		{
-			filename = DialogS.Open(this.richTextBox1,filename,flag); 
+			string before = richTextBox1.Text;
+			string opened = DialogS.Open(this.richTextBox1,filename,flag); 
+			if(opened != filename || richTextBox1.Text != before)
+				flag=false;
+			filename = opened;
 			this.Text = this.filename;
-			flag=false;
 		}
 
 		private void richTextBox1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -1661,13 +1670,21 @@ namespace Olly_Script_Editro
 		{
 			filename = DialogS.Save(this.richTextBox1,filename,flag);
 			this.Text = this.filename;
-			flag=false;
+			if(filename != "")
+				flag=false;
 		
 		}
 
 		private void menu_saveas_Click(object sender, System.EventArgs e)
 		{
-			filename = DialogS.SaveAs(this.richTextBox1,filename,flag);
+			// Given no name, SaveAs returns "" when its dialog is cancelled; the script keeps its
+			// name and its marker then.
+			string saved = DialogS.SaveAs(this.richTextBox1,"",flag);
+			if(saved != "")
+			{
+				filename = saved;
+				flag=false;
+			}
 			this.Text = this.filename;
 		}
 
@@ -1691,6 +1708,8 @@ namespace Olly_Script_Editro
 		private void menu_configurescript_Click(object sender, System.EventArgs e)
 		{
 			frm_conf.Location = new Point(this.Location.X+this.Width/2,this.Location.Y+this.Height/2);// show right in middle of the location
+			if(frm_conf.Visible)	// shown from the toolbar: it must be hidden to be shown as a dialog
+				frm_conf.Hide();
 			frm_conf.ShowDialog();
 		}
 
