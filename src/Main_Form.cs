@@ -1001,7 +1001,7 @@ namespace Olly_Script_Editro
 		/// </summary>
 		private string timer()//to add date while adding signature
 		{
-			return olly_timer.ToLongDateString().ToString();
+			return olly_timer.ToLongDateString();
 		}
 		private void find_cur_location()
 		{//find current location
@@ -1292,7 +1292,7 @@ namespace Olly_Script_Editro
 		{
 			// direction is true if search is down and false if search is up
 			// match_case is true if case sensitive and f;alse otherwise
-			int start_pos = richTextBox1.Text.Length,end_pos;
+			int start_pos = richTextBox1.Text.Length;
 			// Searching down begins at the end of the selection, so the match that Find just
 			// selected is skipped rather than found again, and a match at the caret is found.
 			if(direction)
@@ -1302,7 +1302,7 @@ namespace Olly_Script_Editro
 				start_pos=richTextBox1.SelectionStart;
 				start=0;
 			}
-			end_pos = My_FindText(text_to_find,start  ,start_pos,match_case,!direction);// find first
+			My_FindText(text_to_find,start  ,start_pos,match_case,!direction);// find first
 			// Find returns -1 on a miss, so start becomes 0 and the next search without direction
 			// begins at the top of the text. After a hit at 10 the next one begins at 11.
 			start = found+1;
@@ -1610,7 +1610,6 @@ namespace Olly_Script_Editro
 			// Allow the user to choose the page range he or she would
 			// like to print.
 			printDialog1.Document =document;
-			printDialog1.AllowPrintToFile = true;
 			printDialog1.AllowPrintToFile = true;
 			// Lets the user pick a page range in the dialog.
 			printDialog1.AllowSomePages = true;
